@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BgSoundScript : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start()
+	{
+		// Keeps the music object alive across scene loads so it plays without a break.
+		DontDestroyOnLoad(gameObject);
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+}
