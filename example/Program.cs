@@ -96,7 +96,7 @@ public static class Host
 				Engine.Drag(o, new Vector3(float.Parse(w[2]), float.Parse(w[3]), 0));
 				break;
 			case "escape":
-				Engine.Press(KeyCode.Escape);
+				Engine.Press(KeyCode.Escape, w.Length > 1 ? int.Parse(w[1]) : 1);
 				break;
 			case "wait" when w.Length > 1:
 				Engine.Run(float.Parse(w[1]));

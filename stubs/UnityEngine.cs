@@ -282,11 +282,12 @@ namespace UnityEngine
 				Frame();
 		}
 
-		// The key is held for one frame.
-		public static void Press(KeyCode key)
+		// The key is held for the given frames.
+		public static void Press(KeyCode key, int frames = 1)
 		{
 			Input.held = key;
-			Frame();
+			for (int i = 0; i < frames; i++)
+				Frame();
 			Input.held = null;
 		}
 
