@@ -26,10 +26,9 @@ public class LastScene : MonoBehaviour
 
 	private void Update()
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Escape is polled with GetKey, so this fires every frame the key is held; "cup" is
-			// destroyed after the load call because it survives scene loads.
+			// "cup" is destroyed after the load call because it survives scene loads.
 			Application.LoadLevel("cuptoping");
 			Destroy(GameObject.Find("cup"));
 		}

@@ -23,10 +23,9 @@ public class LastScene1 : MonoBehaviour
 
 	private void Update()
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Escape returns to the "slice" scene; held keys retrigger it every frame until the
-			// load happens.
+			// Escape returns to the "slice" scene.
 			Application.LoadLevel("slice");
 		}
 	}

@@ -15,7 +15,7 @@ public class SceneFive : MonoBehaviour
 
     private void Update()
     {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("watermelon_slice mixing");
 		}

@@ -20,7 +20,7 @@ public class SceneFour : MonoBehaviour
 	}
     private void Update()
     {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("Scene1");
 		}

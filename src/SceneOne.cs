@@ -31,7 +31,7 @@ public class SceneOne : MonoBehaviour
 
 	private void Update()
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("MainMenu");
 			Destroy(GameObject.Find("sh"));

@@ -103,7 +103,7 @@ public class SceneThree : MonoBehaviour
 
     private void Update()
     {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("Scene1");
 		}

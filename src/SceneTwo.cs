@@ -11,7 +11,7 @@ public class SceneTwo : MonoBehaviour
 
     private void Update()
     {
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Goes back by build index, so it relies on the previous scene sitting one index lower
 			// in build order.

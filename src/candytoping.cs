@@ -35,7 +35,7 @@ public class candytoping : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel ("candy_freezn");
 			// "sh" is destroyed in the same frame as the load call, before the scene switch
 			// completes.

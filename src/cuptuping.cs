@@ -23,7 +23,7 @@ public class cuptuping : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel ("cupcake1");
 			Destroy (GameObject.Find ("cup"));
 		}

@@ -22,7 +22,7 @@ public class eatcup : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel ("candypaint");
 			Destroy (GameObject.Find ("sh"));
 		}

@@ -176,9 +176,11 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static KeyCode? held;
+		internal static bool down;
 		public static Vector3 mousePosition;
 
-		public static bool GetKey(KeyCode key) => held == key;
+		// True only in the frame the key went down.
+		public static bool GetKeyDown(KeyCode key) => down && held == key;
 	}
 
 	public class Camera : Component
@@ -287,8 +289,12 @@ namespace UnityEngine
 		{
 			Input.held = key;
 			for (int i = 0; i < frames; i++)
+			{
+				Input.down = i == 0;
 				Frame();
+			}
 			Input.held = null;
+			Input.down = false;
 		}
 
 		public static void Drag(GameObject o, Vector3 to)

@@ -177,6 +177,9 @@ public class JobTests
 		{
 			Play("load " + from + "; wait 0.1; escape");
 			Assert.Equal(to, Host.Scene);
+			// Held across the load, the key still goes back one scene only.
+			Play("load " + from + "; wait 0.1; escape 3");
+			Assert.Equal(to, Host.Scene);
 		}
 	}
 
