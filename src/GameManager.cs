@@ -8,6 +8,6 @@ public class GameManager
 
 	public int level;
 	public bool b_isRateCall;
-	public int Spr;
-	public string bowl_color, bowl_front, candy, candygreen, candyred, candywhite, candyfreez, stick, bk, fr;
+	public int sprinkle;
+	public string bowl_color, bowl_front, candy, candygreen, candyred, candywhite, candyfreez, stick;
 }

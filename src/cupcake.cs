@@ -12,9 +12,10 @@ public class cupcake : MonoBehaviour {
 	Sprite s, bow,bl,bi;
 	// Use this for initialization
 	void Start () {
-		// bk and fr are cleared on entry, so a later scene sees a bowl only if one is picked here.
-		GameManager.Instance.bk = null;
-		GameManager.Instance.fr = null;
+		// The bowl choice is cleared on entry, so a later scene sees a bowl only if one is picked
+		// here.
+		GameManager.Instance.bowl_color = null;
+		GameManager.Instance.bowl_front = null;
 		StartCoroutine (AutoScroll (GameObject.Find ("P").GetComponent<ScrollRect> (), 0, 1, 2));
 	}
 	private IEnumerator AutoScroll(ScrollRect srollRect,           
@@ -66,11 +67,11 @@ public class cupcake : MonoBehaviour {
 		yield return new WaitForSeconds (0.7f);
 		GameObject.Find("bowl").transform.DOMoveX(-0.29f,0.8f);
 		GameObject.Find("bowl").GetComponent<tk2dSprite>().SetSprite (s.name);
-		GameManager.Instance.bk = GameObject.Find("bowl").GetComponent<tk2dSprite>().CurrentSprite.name;
-		Debug.Log ("bow_bar name " + GameManager.Instance.bk);
+		GameManager.Instance.bowl_color = GameObject.Find("bowl").GetComponent<tk2dSprite>().CurrentSprite.name;
+		Debug.Log ("bow_bar name " + GameManager.Instance.bowl_color);
 		GameObject.Find("bowl_front").GetComponent<tk2dSprite>().SetSprite (bow.name);
-		GameManager.Instance.fr = GameObject.Find("bowl_front").GetComponent<tk2dSprite>().CurrentSprite.name;
-		Debug.Log ("bow_bar name " + GameManager.Instance.fr);
+		GameManager.Instance.bowl_front = GameObject.Find("bowl_front").GetComponent<tk2dSprite>().CurrentSprite.name;
+		Debug.Log ("bow_bar name " + GameManager.Instance.bowl_front);
 		yield return new WaitForSeconds (0.2f);
 		// Ingredient delays run from 0.5 to 1.9 seconds, so they land one by one and do not follow
 		// the order of the lines.

@@ -19,7 +19,7 @@ public class cuptuping : MonoBehaviour {
 	/// </summary>
 	public void Sprinkless(int selelct)
 	{
-		GameManager.Instance.Spr =selelct;
+		GameManager.Instance.sprinkle =selelct;
 	}
 	// Update is called once per frame
 	void Update () {

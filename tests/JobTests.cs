@@ -265,7 +265,7 @@ public class JobTests
 	public void CupcakeBatterSwapsBowlAndBlenderAndMakesIngredientsDraggable()
 	{
 		Play(ToCupcake + "; tap bowl_bar bf1; tap bowl_cg b1; wait 4");
-		Assert.Equal(("b1", "bf1"), (GameManager.Instance.bk, GameManager.Instance.fr));
+		Assert.Equal(("b1", "bf1"), (GameManager.Instance.bowl_color, GameManager.Instance.bowl_front));
 		Assert.Equal(("b1", "bf1"), (Sprite("bowl"), Sprite("bowl_front")));
 		Assert.False(Find("bowl_bar").activeSelf);
 		At(2.57f, -1.82f, "egg_rect");
@@ -290,7 +290,7 @@ public class JobTests
 		Assert.Equal(("c5", "k", "cr", "sp1"), (Sprite("cup"), Sprite("cup1"), Sprite("cream"), Sprite("sp")));
 		Shown("cup");
 		Assert.Equal(0, Find("c1").transform.localScale.x);
-		Assert.Equal(2, GameManager.Instance.Spr);
+		Assert.Equal(2, GameManager.Instance.sprinkle);
 		Shown("f2");
 		Assert.Equal(1, Find("P").GetComponent<UnityEngine.UI.ScrollRect>().horizontalNormalizedPosition);
 		Play("tap nof; tap creff; wait 0.6");
