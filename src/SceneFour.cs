@@ -29,25 +29,25 @@ public class SceneFour : MonoBehaviour
 
 	int i;
 	int j;
-	private Sprite s;
-	private Sprite bow;
-	private Sprite bl;
+	private Sprite bowl_sprite;
+	private Sprite front_sprite;
+	private Sprite blender_sprite;
 
 	private Sprite bi;
 	/// <summary>
-	/// Stores the chosen bowl sprite; bowl_bar must have set bow first, or bowlinout reads a null
-	/// sprite.
+	/// Stores the chosen bowl sprite; bowl_bar must have set front_sprite first, or bowlinout reads a
+	/// null sprite.
 	/// </summary>
-	public void bowl_cg(Sprite bo)
+	public void bowl_cg(Sprite sprite)
 	{
-		s = bo;
+		bowl_sprite = sprite;
 		
 		StartCoroutine("bowlinout");
 	}
-	public void bowl_bar(Sprite bol)
+	public void bowl_bar(Sprite sprite)
 	{
-        bow = bol;
-		print("bow_bar name "+bol.name);
+        front_sprite = sprite;
+		print("bow_bar name "+sprite.name);
 	}
 
 	/// <summary>
@@ -58,8 +58,8 @@ public class SceneFour : MonoBehaviour
 		GameObject.Find("bowl").transform.DOMoveX(7.91f, 0.5f);
         yield return new WaitForSeconds(0.7f);
 		GameObject.Find("bowl").transform.DOMoveX(-0.18f, 0.8f);
-		GameObject.Find("bowl").GetComponent<tk2dSprite>().SetSprite(s.name);
-		GameObject.Find("bowl_front").GetComponent<tk2dSprite>().SetSprite(bow.name);
+		GameObject.Find("bowl").GetComponent<tk2dSprite>().SetSprite(bowl_sprite.name);
+		GameObject.Find("bowl_front").GetComponent<tk2dSprite>().SetSprite(front_sprite.name);
 		yield return new WaitForSeconds(0.2f);
         GameObject.Find("bowl_bar").SetActive(false);
 		// Delays of 0.5 to 1.9 seconds make the ingredients land one after another rather than all
@@ -80,7 +80,7 @@ public class SceneFour : MonoBehaviour
 	}
 	public void blender_cg(Sprite b)
 	{
-		bl = b;
+		blender_sprite = b;
 		StartCoroutine("blender_wait");
 	}
 	IEnumerator blender_wait()
@@ -90,7 +90,7 @@ public class SceneFour : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         DOTween.Play("15");
         GameObject.Find("blender").transform.DOMoveX(1.69f, 0.8f);
-		GameObject.Find("blender").GetComponent<tk2dSprite>().SetSprite(bl.name);
+		GameObject.Find("blender").GetComponent<tk2dSprite>().SetSprite(blender_sprite.name);
         yield return new WaitForSeconds(0.5f);
 		GameObject.Find("bar2").transform.DOMoveY(-5.8f, 0.1f);
 		GameObject.Find("blenderbar").transform.DOMoveY(-5.8f, 0.1f);
@@ -183,7 +183,7 @@ public class SceneFour : MonoBehaviour
 	/// t0 goes from 0 to 1 over duration seconds, e.g. 2 seconds at 60 fps takes about 120 frames;
 	/// the last step may overshoot 1, and Lerp clamps it.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect,
+	IEnumerator AutoScroll(ScrollRect scrollRect,
 							float startPosition,
 							float endPosition,
 							float duration)
@@ -194,8 +194,8 @@ public class SceneFour : MonoBehaviour
 		while (t0 < 1)
 		{
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
 			yield return null;
 		}
 	}

@@ -25,7 +25,7 @@ public class SceneThree : MonoBehaviour
 	}
 
 
-	IEnumerator AutoScroll(ScrollRect srollRect, 
+	IEnumerator AutoScroll(ScrollRect scrollRect, 
 							float startPosition, 
 							float endPosition, 
 							float duration)
@@ -37,8 +37,8 @@ public class SceneThree : MonoBehaviour
 		while (t0 < 1)
 		{
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
 			yield return null;
 		}
 	}

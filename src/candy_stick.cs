@@ -32,7 +32,7 @@ public class candy_stick : MonoBehaviour {
 	/// 60 fps with duration 2, t0 grows by about 0.0083 a frame and ends in about 120 frames. t0
 	/// can pass 1, but Mathf.Lerp clamps it, so the last frame lands on endPosition.
 	/// </summary>
-	private IEnumerator AutoScroll(ScrollRect srollRect,           
+	private IEnumerator AutoScroll(ScrollRect scrollRect,           
 		float startPosition,        
 		float endPosition,          
 		float duration)            
@@ -44,8 +44,8 @@ public class candy_stick : MonoBehaviour {
 		while (t0 < 1f)        
 		{
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
 			yield return null;
 		}
 	}

@@ -9,7 +9,7 @@ using Assets.ExtensionMethods;//Add Namespace of Component extension
 /// </summary>
 public class cupcake : MonoBehaviour {
 	int i,j;
-	Sprite s, bow,bl,bi;
+	Sprite bowl_sprite, front_sprite,blender_sprite,bi;
 	// Use this for initialization
 	void Start () {
 		// The bowl choice is cleared on entry, so a later scene sees a bowl only if one is picked
@@ -18,7 +18,7 @@ public class cupcake : MonoBehaviour {
 		GameManager.Instance.bowl_front = null;
 		StartCoroutine (AutoScroll (GameObject.Find ("P").GetComponent<ScrollRect> (), 0, 1, 2));
 	}
-	private IEnumerator AutoScroll(ScrollRect srollRect,           
+	private IEnumerator AutoScroll(ScrollRect scrollRect,           
 		float startPosition,        
 		float endPosition,          
 		float duration)            
@@ -30,8 +30,8 @@ public class cupcake : MonoBehaviour {
 		while (t0 < 1f)        
 		{
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
 			yield return null;
 		}
 	}
@@ -48,28 +48,28 @@ public class cupcake : MonoBehaviour {
 	/// The sprite is held in a field, because the coroutine started by name cannot take it as an
 	/// argument.
 	/// </summary>
-	public void bowl_cg(Sprite bo)
+	public void bowl_cg(Sprite sprite)
 	{
-		s = bo;
+		bowl_sprite = sprite;
 		StartCoroutine ("bowlinout");
 	}
-	public void bowl_bar(Sprite bol)
+	public void bowl_bar(Sprite sprite)
 	{
-		bow = bol;
+		front_sprite = sprite;
 	}
 	/// <summary>
 	/// The bowl slides out, gets its new sprite while off screen, then slides back. bowl_bar must
-	/// have set bow before this runs.
+	/// have set front_sprite before this runs.
 	/// </summary>
 	IEnumerator bowlinout()
 	{
 		GameObject.Find("bowl").transform.DOMoveX(7.91f,0.5f);
 		yield return new WaitForSeconds (0.7f);
 		GameObject.Find("bowl").transform.DOMoveX(-0.29f,0.8f);
-		GameObject.Find("bowl").GetComponent<tk2dSprite>().SetSprite (s.name);
+		GameObject.Find("bowl").GetComponent<tk2dSprite>().SetSprite (bowl_sprite.name);
 		GameManager.Instance.bowl_color = GameObject.Find("bowl").GetComponent<tk2dSprite>().CurrentSprite.name;
 		Debug.Log ("bow_bar name " + GameManager.Instance.bowl_color);
-		GameObject.Find("bowl_front").GetComponent<tk2dSprite>().SetSprite (bow.name);
+		GameObject.Find("bowl_front").GetComponent<tk2dSprite>().SetSprite (front_sprite.name);
 		GameManager.Instance.bowl_front = GameObject.Find("bowl_front").GetComponent<tk2dSprite>().CurrentSprite.name;
 		Debug.Log ("bow_bar name " + GameManager.Instance.bowl_front);
 		yield return new WaitForSeconds (0.2f);
@@ -106,7 +106,7 @@ public class cupcake : MonoBehaviour {
 	}
 	public void blender_cg(Sprite b)
 	{
-		bl = b;
+		blender_sprite = b;
 		StartCoroutine ("blender_wait");
 	}
 	IEnumerator blender_wait( )
@@ -118,7 +118,7 @@ public class cupcake : MonoBehaviour {
 	
 		DOTween.Play ("15");
 		GameObject.Find("blender1").transform.DOMoveX(1.69f,0.8f);
-		GameObject.Find ("blender1").GetComponent<tk2dSprite> ().SetSprite (bl.name);
+		GameObject.Find ("blender1").GetComponent<tk2dSprite> ().SetSprite (blender_sprite.name);
 		yield return new WaitForSeconds(0.5f);
 		GameObject.Find("bar2").transform.DOMoveY (-5.8f, 0.1f);
 		GameObject.Find("blenderbar").transform.DOMoveY(-5.8f, 0.1f);

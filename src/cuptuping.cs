@@ -17,9 +17,9 @@ public class cuptuping : MonoBehaviour {
 	/// <summary>
 	/// The chosen index is stored on GameManager for a later scene.
 	/// </summary>
-	public void Sprinkless(int selelct)
+	public void Sprinkless(int selected)
 	{
-		GameManager.Instance.sprinkle =selelct;
+		GameManager.Instance.sprinkle =selected;
 	}
 	// Update is called once per frame
 	void Update () {
@@ -80,7 +80,7 @@ public class cuptuping : MonoBehaviour {
 		yield return new WaitForSeconds (1.5f);
 		Application.LoadLevel("cupeat");
 	}
-	IEnumerator AutoScroll(ScrollRect srollRect,           
+	IEnumerator AutoScroll(ScrollRect scrollRect,           
 		float startPosition,        
 		float endPosition,          
 		float duration)            
@@ -92,8 +92,8 @@ public class cuptuping : MonoBehaviour {
 		while (t0 < 1f)        
 		{
 			t0 += Time.deltaTime / duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t0);
 			yield return null;
 		}
 	}
