@@ -40,7 +40,7 @@ public class candy_freezn : MonoBehaviour {
 			GameObject.Find("s").transform.DOMove (new Vector3 (5.631f, -2.614f, -1.370216f), 0);
 		} else 
 		{
-			GameObject.Find("s").transform.DOMove (new Vector3 (-0.08f, -1.63f,0), 00);
+			GameObject.Find("s").transform.DOMove (new Vector3 (-0.08f, -1.63f,0), 0);
 		}
 
 		GameObject.Find("next").transform.DOMoveX(2.22f,0.3f).SetDelay(2.5f);

@@ -21,7 +21,7 @@ public class candy_stick : MonoBehaviour {
 		GameObject.Find("freez").GetComponent<tk2dSprite>().SetSprite(GameManager.Instance.candyfreez);
 		if(GameObject.Find("sh").GetComponent<tk2dSprite>().CurrentSprite.name =="6-Heart")
 		{
-			GameObject.Find("sh").transform.DOMove(new Vector3(-0.07070241f,-1f,-0f),0);
+			GameObject.Find("sh").transform.DOMove(new Vector3(-0.07070241f,-1f,0),0);
 			GameObject.Find("swhite").transform.DOMove(new Vector3(-0.08068771f,-1.56f,0),0);
 			GameObject.Find("sgreen").transform.DOMove(new Vector3(-0.07513632f,-1.67f,0),0);
 		}
@@ -69,14 +69,14 @@ public class candy_stick : MonoBehaviour {
 				GameObject.Find("s").transform.DOMove(new Vector3 (0.02f, -1.13f,0),0);
 			}else
 			{
-				GameObject.Find ("s").transform.DOLocalMove(new Vector3(-0.08f, -1.16f,0), 00);
+				GameObject.Find ("s").transform.DOLocalMove(new Vector3(-0.08f, -1.16f,0), 0);
 				Debug.Log ("value of  y");
 			}
 		}
 		if (GameObject.Find ("s").GetComponent<tk2dSprite> ().CurrentSprite.name == "3") {
-			GameObject.Find ("s").transform.DOMove (new Vector3 (0.0570982f, -2.179063f, 0), 00);
+			GameObject.Find ("s").transform.DOMove (new Vector3 (0.0570982f, -2.179063f, 0), 0);
 		} else {
-			GameObject.Find ("s").transform.DOMove (new Vector3 (-0.06772147f, -1.33f, 0), 00);
+			GameObject.Find ("s").transform.DOMove (new Vector3 (-0.06772147f, -1.33f, 0), 0);
 		}
 		// The next button slides in 2 seconds after a stick is picked.
 		GameObject.Find("next").transform.DOMoveX(2.22f,0.3f).SetDelay(2f);
